@@ -746,9 +746,9 @@ namespace WinPrivacyFixLibrary
                 // after both have returned.
                 Pshell.InitClass();
                 Pshell.GetInstalledPackages();
-                foreach (string account in Pshell.Packages.Keys)
+                foreach (string packageName in Pshell.Packages.Keys)
                 {
-                    ActionObjects.Add(new ActionObject(States.None, Feature.APP, CategoryType.App, true, SetStates.on, account, 0, 0));
+                    ActionObjects.Add(new ActionObject(States.None, Feature.APP, CategoryType.App, true, SetStates.on, packageName, 0, 0));
                 }
                 // The event fires only after all APP entries have been added. If no handler is
                 // attached at that point, nothing signals completion.
