@@ -795,24 +795,24 @@ namespace WinPrivacyFixLibrary
         /// to the end. Reading the output fully before Close keeps the child from stalling on a
         /// full output pipe. Start failures are rethrown.
         /// </summary>
-        private void RunProcess(string process, string comments)
+        private void RunProcess(string fileName, string arguments)
         {
             try
             {
-                Process process2 = new Process
+                Process process = new Process
                 {
                     StartInfo =
                     {
-                        FileName = process,
-                        Arguments = comments,
+                        FileName = fileName,
+                        Arguments = arguments,
                         CreateNoWindow = false,
                         RedirectStandardOutput = true,
                         UseShellExecute = false
                     }
                 };
-                process2.Start();
-                process2.StandardOutput.ReadToEnd();
-                process2.Close();
+                process.Start();
+                process.StandardOutput.ReadToEnd();
+                process.Close();
             }
             catch (Exception) { throw; }
         }
