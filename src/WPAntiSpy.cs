@@ -608,7 +608,7 @@ namespace WinPrivacyFixLibrary
                 @"HKEY_CURRENT_USER\Software\Microsoft\Windows\CurrentVersion\CapabilityAccessManager\ConsentStore\broadFileSystemAccess","Value", "Deny", "Allow", false)
             }, CategoryType.DataProtection, true, SetStates.off, (int)WindowsMinMax.Windows10_19H1_1903, 0));
             // Like onlineSpeechPrivacy, this entry is limited to the 18362–18363 build range.
-            regKeyValue = new RegKeyValue(HKLM + @"SOFTWARE\Policies\Microsoft\Windows\", "AUOptions ", 0x2, 0x3, false);
+            regKeyValue = new RegKeyValue(HKLM + @"SOFTWARE\Policies\Microsoft\Windows\", "AUOptions", 0x2, 0x3, false);
             regKeyValue.FolderToCreate = "WindowsUpdate\\AU";
             ActionObjects.Add(new ActionObject(States.Off, Feature.autoupdate, new List<RegKeyValue>() { regKeyValue }
             , CategoryType.Tweak, false, SetStates.off, (int)WindowsMinMax.Windows10_19H1_1903,(int)WindowsMinMax.Windows10_19H2_1909));

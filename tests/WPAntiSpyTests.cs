@@ -44,6 +44,8 @@ namespace WinPrivacyFixLibrary.Tests
             ActionObject[] windows11 = antiSpy.ActionObjects.Where(a => a.Feature.ToString().StartsWith("Win11_")).ToArray();
             Assert.NotEmpty(windows11);
             Assert.All(windows11, a => Assert.Equal(22000, a.WindowsMin));
+            Assert.All(antiSpy.ActionObjects.SelectMany(a => a.RegKeyValues).Where(v => v.ValueName != null),
+                v => Assert.Equal(v.ValueName.Trim(), v.ValueName));
         }
 
         [Fact]
